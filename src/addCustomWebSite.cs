@@ -198,10 +198,11 @@ namespace Web_Browser
                 // original moves to 4 and is removed there, and 2 is selected.
                 int selectedIndex = this.customWebSitesListBox.SelectedIndex + 1;
                 int index = this.customWebSitesListBox.SelectedIndex - 1;
-                this.customWebSitesListBox.Items.Insert(index, this.customWebSitesListBox.SelectedItem);
+                object item = this.customWebSitesListBox.SelectedItem;
+                this.customWebSitesListBox.Items.Insert(index, item);
                 // Utils.webSites is edited at the same indexes as the list box, so both must hold
                 // the same order.
-                Utils.webSites.Insert(index, this.customWebSitesListBox.SelectedItem);
+                Utils.webSites.Insert(index, item);
                 this.customWebSitesListBox.Items.RemoveAt(selectedIndex);
                 Utils.webSites.RemoveAt(selectedIndex);
                 this.customWebSitesListBox.SetSelected(index, true);
@@ -315,6 +316,9 @@ namespace Web_Browser
 
         private void tabPage2_Enter(object sender, EventArgs e)
         {
+            // Mono raises Enter again each time the focus moves inside the page, so the
+            // selection that Change Image acts on is kept.
+            object selected = this.listBoxCustomWebsitesList2.SelectedItem;
             this.listBoxCustomWebsitesList2.Items.Clear();
             // Copied from the first tab's list box rather than Utils.webSites, so this list shows
             // that box's current order.
@@ -322,6 +326,7 @@ namespace Web_Browser
             {
                 listBoxCustomWebsitesList2.Items.Add(o);
             }
+            this.listBoxCustomWebsitesList2.SelectedItem = selected;
         }
 
         private void addCustomWebSite_FormClosing(object sender, FormClosingEventArgs e)
