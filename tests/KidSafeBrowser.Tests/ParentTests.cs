@@ -53,7 +53,7 @@ namespace KidSafeBrowser.Tests
                     Field<NumericUpDown>(f, "numericUpDownMinutes").Value = 1;
                     Click(f, "buttonSave");
                 }));
-            Assert.Contains("25 minutes", told[1]);
+            Assert.Contains("25 minutes", told[3]);
             Assert.Equal("true", Settings1.Default.timeLimitEnabled);
             Assert.Equal("1", Settings1.Default.timeLimit);
         }
@@ -89,7 +89,7 @@ namespace KidSafeBrowser.Tests
                         f.Close();
                 }),
                 parentAnswers ? Password("secret") : Ui.On<FormNeedPassword>(f => Click(f, "buttonCancel")));
-            Assert.Contains("time on the Internet is up", told[1]);
+            Assert.Contains("time on the Internet is up", told[3]);
             Assert.Equal(!parentAnswers, Utils.TIME_UP_ENABLE_CLOSE_FULLSCREEN);
             Assert.Equal(!parentAnswers, Utils.amIOverTimeForDay());
             Assert.Contains("<timeLimit>1</timeLimit>", File.ReadAllText(Path.Combine(InstallDir, "xEfdd.dll")));
@@ -203,9 +203,9 @@ namespace KidSafeBrowser.Tests
                     f.Close();
                 }),
                 Ui.On<FormFlash>(f => Click(f, "buttonNext")));
-            Assert.Contains("already have Macromedia Flash", told[1]);
-            Assert.Contains("already have Macromedia Shockwave", told[1]);
-            Assert.Contains("Close", told[1]);
+            Assert.Contains("already have Macromedia Flash", told[2]);
+            Assert.Contains("already have Macromedia Shockwave", told[2]);
+            Assert.Contains("Close", told[2]);
         }
     }
 }

@@ -53,8 +53,8 @@ namespace KidSafeBrowser.Tests
                     f.Close();
                     register.Close();
                 }));
-            Assert.Contains("1234-ABCD-5678-EFGH", told[2]);
-            Assert.Contains("checked online", told[2]);
+            Assert.Contains("1234-ABCD-5678-EFGH", told[4]);
+            Assert.Contains("checked online", told[4]);
             Assert.Equal(-1, Utils.key);
             Assert.Equal("", Settings1.Default.registration);
         }

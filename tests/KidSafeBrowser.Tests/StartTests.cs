@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using Microsoft.Win32;
@@ -14,43 +15,19 @@ namespace KidSafeBrowser.Tests
             get { return Path.Combine(InstallDir, "xEfdd.dll"); }
         }
 
-        static void RunProgram()
-        {
-            typeof(Utils).Assembly.EntryPoint.Invoke(null, null);
-        }
-
-        static Ui ContinueTrialAndClose()
-        {
-            return new Ui(
-                Ui.On<FormTrial>(f => Click(f, "buttonTryIt")),
-                Ui.On<FormFlash>(f => Click(f, "buttonNext")),
-                Ui.On<FormMain>(f => f.Close()));
-        }
-
         [Fact]
         public void FirstStartRunsTheTrialAndSavesTheSettingsTheNextStartReads()
         {
             Utils.webSites.Clear();
-            using (new LocalServer("n1n3").AsProxy())
-            using (Ui ui = ContinueTrialAndClose())
-            {
-                RunProgram();
-                ui.Done();
-                Assert.Contains("14 more times", ui.Told[0]);
-                Assert.Contains("disney", ui.Told[2]);
-            }
+            List<string> told = StartProgram(Ui.On<FormMain>(f => f.Close()));
+            Assert.Contains("14 more times", told[0]);
+            Assert.Contains("disney", told[2]);
             string saved = File.ReadAllText(SettingsFile);
             Assert.Contains("<string>http://www.sesamestreet.com</string>", saved);
             Assert.Contains("<dateUsedLast>" + Utils.createMyDate() + "</dateUsedLast>", saved);
 
             Utils.webSites.Clear();
-            using (new LocalServer("n1n3").AsProxy())
-            using (Ui ui = ContinueTrialAndClose())
-            {
-                RunProgram();
-                ui.Done();
-                Assert.Contains("13 more times", ui.Told[0]);
-            }
+            Assert.Contains("13 more times", StartProgram(Ui.On<FormMain>(f => f.Close()))[0]);
             Assert.Equal("http://www.sesamestreet.com", Utils.webSites[0]);
         }
 

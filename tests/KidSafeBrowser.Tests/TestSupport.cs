@@ -64,24 +64,28 @@ namespace KidSafeBrowser.Tests
             WebRequest.DefaultWebProxy = null;
         }
 
+        protected static void RunProgram()
+        {
+            typeof(Utils).Assembly.EntryPoint.Invoke(null, null);
+        }
+
         /// <summary>
         /// Starts the program as a user would: the licence check is refused, the trial goes on
-        /// and the plug-in window, where it shows, is passed. The steps answer the main window and what it opens;
-        /// what those windows told is returned.
+        /// and the plug-in window, where it shows, is passed. The steps answer the main window
+        /// and what it opens. Returns what each answered window told, the trial's first.
         /// </summary>
         protected static List<string> StartProgram(params Ui.Step[] steps)
         {
             List<Ui.Step> all = new List<Ui.Step> { Ui.On<FormTrial>(f => Click(f, "buttonTryIt")) };
             if (Settings1.Default.dontShowFlashWin != "true")
                 all.Add(Ui.On<FormFlash>(f => Click(f, "buttonNext")));
-            int passed = all.Count;
             all.AddRange(steps);
             using (new LocalServer("n1n3").AsProxy())
             using (Ui ui = new Ui(all.ToArray()))
             {
-                typeof(Utils).Assembly.EntryPoint.Invoke(null, null);
+                RunProgram();
                 ui.Done();
-                return ui.Told.GetRange(passed, ui.Told.Count - passed);
+                return ui.Told;
             }
         }
 
