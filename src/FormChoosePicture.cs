@@ -29,6 +29,14 @@ namespace Web_Browser
             this.labelExplain.Text = "Choose the picture for the button of " + sentURL + ":";
         }
 
+        /// <summary>
+        /// Where the picture of a website's button is kept, named after its domain.
+        /// </summary>
+        public static string pictureFile(string sentURL)
+        {
+            return Utils.FILES_DIR + Utils.gotDomainOnly(sentURL) + ".png";
+        }
+
         private void buttonBrowse_Click(object sender, EventArgs e)
         {
             if (this.openFileDialogPicture.ShowDialog() == DialogResult.OK)
@@ -43,7 +51,7 @@ namespace Web_Browser
             {
                 Image picture = Image.FromStream(new MemoryStream(File.ReadAllBytes(this.textBoxPictureFile.Text)));
                 Bitmap buttonPicture = new Bitmap(picture, new Size(0x2e, 0x2f));
-                FileStream stream = new FileStream(Utils.FILES_DIR + Utils.gotDomainOnly(this.theURL) + ".png", FileMode.Create);
+                FileStream stream = new FileStream(pictureFile(this.theURL), FileMode.Create);
                 buttonPicture.Save(stream, ImageFormat.Png);
                 stream.Close();
                 base.Close();

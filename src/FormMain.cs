@@ -39,7 +39,7 @@ namespace Web_Browser
                 siteButton.Tag = site;
                 siteButton.Text = Utils.gotDomainOnly(site);
                 // the picture FormChoosePicture saved for this site, if there is one
-                string picture = Utils.FILES_DIR + Utils.gotDomainOnly(site) + ".png";
+                string picture = FormChoosePicture.pictureFile(site);
                 if (File.Exists(picture))
                 {
                     siteButton.Image = Image.FromStream(new MemoryStream(File.ReadAllBytes(picture)));
