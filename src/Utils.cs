@@ -238,6 +238,7 @@ namespace Web_Browser {
 
                 HttpWReq.AllowAutoRedirect = false;
                 HttpWebResponse webResp = (HttpWebResponse)HttpWReq.GetResponse ();
+                webResp.Close ();
 
             } catch (Exception) {
             }
@@ -671,6 +672,7 @@ namespace Web_Browser {
                     if (sentProgressBar.Value >= sentProgressBar.Maximum)
                         sentProgressBar.Value=0;
                 }
+                response.Close();
 
             } catch (WebException e) {
                 string catcher = e.Message;

@@ -45,6 +45,9 @@ namespace KidSafeBrowser.Tests
                     Assert.True(Field<Label>(f, "labelOutOfMoney").Visible);
                     Field<TextBox>(f, "textBoxRegistrationCode").Text = "1234-ABCD-5678-EFGH";
                     Click(f, "buttonOK");
+                    Assert.True(Field<Label>(f, "labelOutOfMoney").Visible);
+                    Click(f, "buttonOK");
+                    Assert.True(Field<Label>(f, "labelOutOfMoney").Visible);
                     Assert.True(Field<Button>(f, "buttonOK").Enabled);
                     Call(f, "linkLabelHelp_LinkClicked", null, null);
                 }),
