@@ -39,10 +39,12 @@ namespace Web_Browser
             Token theToken = new Token();
             FormNeedPassword form = new FormNeedPassword(theToken);
             form.ShowDialog();
+            form.Dispose();
             if (theToken.passGood)
             {
                 FormTimeLimits newForm = new FormTimeLimits();
                 newForm.ShowDialog();
+                newForm.Dispose();
             }
             Close();
         }

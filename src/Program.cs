@@ -22,7 +22,6 @@ namespace Web_Browser
                 // first run: the accepted websites start as the default list
                 Utils.webSites.Clear();
                 Utils.webSites.InsertRange(0, Utils.defaultSites);
-                Utils.webSites.Reverse();
             }
             Settings1.Default.timeUserBegan = DateTime.Now;
 

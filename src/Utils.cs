@@ -304,8 +304,8 @@ namespace Web_Browser {
             string myCompleteDate;
 
             year = time.Year.ToString();
-            month = time.Month.ToString();
-            day = time.Day.ToString();
+            month = time.Month.ToString("00");
+            day = time.Day.ToString("00");
             myCompleteDate = year + month + day;
 
             return myCompleteDate;
@@ -393,8 +393,9 @@ namespace Web_Browser {
         public static bool isSiteAllowed (string sentURLLarger) {
             string sentURLRev;
             string[] parseURL = new string[5];
+            Uri vendorURL;
 
-            if (sentURLLarger.Contains ("brivinia")) {
+            if (Uri.TryCreate (sentURLLarger, UriKind.Absolute, out vendorURL) && vendorURL.Host.Contains ("brivinia")) {
                 sentURLRev = sentURLLarger;
             } else {
                 if (Settings1.Default.canPrint != "true" && sentURLLarger.Contains ("printables"))
@@ -434,14 +435,14 @@ namespace Web_Browser {
             foreach (string tmp in webSites) {
                 string sentGoodURL = "";
                 sentGoodURL = gotDomainOnly (tmp);
-                if (sentURLRev.Contains (sentGoodURL))
+                if (Array.IndexOf (sentURLRev.Split ('.'), sentGoodURL) >= 0)
                     return true;
             }
 
             foreach (string tmp in bramevan_approved_webSites) {
                 string sentGoodURL = "";
                 sentGoodURL = gotDomainOnly (tmp);
-                if (sentURLRev.Contains (sentGoodURL))
+                if (Array.IndexOf (sentURLRev.Split ('.'), sentGoodURL) >= 0)
                     return true;
             }
 
@@ -454,7 +455,7 @@ namespace Web_Browser {
             //	http://ferryhalim.com/orisinal/	go.asp?url=http://www.funschoolgames.com
 
             string[] ret = new string[20];
-            value = value.Substring (7);
+            value = value.Substring (value.IndexOf ("//") + 2);
 
             if (value.StartsWith ("www")) {//if you don't remove the www, then the site www.funbrain.com will mistake
                 //funbrain as t...
@@ -478,7 +479,7 @@ namespace Web_Browser {
                                          ".ca", ".cn", ".ar", ".at"};
 
             int i = 0;
-            while (posExtension < 1) {
+            while (posExtension < 1 && i < webExtensions.Length) {
                 posExtension = tmpString.LastIndexOf (webExtensions[i]);
 
                 if (posExtension > 1)
@@ -486,6 +487,9 @@ namespace Web_Browser {
                 else
                     i++;
             }
+
+            if (posExtension < 1) //no known extension: the icon of the site's own address
+                return new Uri (tmpString).GetLeftPart (UriPartial.Authority) + "/favicon.ico";
 
             string completeURL = tmpString.Substring (0, posExtension + extensionNumChrs) + "/favicon.ico";
 
@@ -576,7 +580,7 @@ namespace Web_Browser {
                 OperatingSystem os = Environment.OSVersion;
                 Version vs = os.Version;
 
-                if (vs.Minor > 0)
+                if (vs.Major > 5 || vs.Minor > 0)
                     isXP = true;
                 else
                     is2k = true;
@@ -600,11 +604,11 @@ namespace Web_Browser {
 
             set.applySettings ();
 
-            FileStream stream = new FileStream (sentFile, FileMode.Create);
-            XmlSerializer formatter = new XmlSerializer (typeof (Settings));
+            using (FileStream stream = new FileStream (sentFile, FileMode.Create)) {
+                XmlSerializer formatter = new XmlSerializer (typeof (Settings));
 
-            formatter.Serialize (stream, set);
-            stream.Close ();
+                formatter.Serialize (stream, set);
+            }
             return 1;
         }
         #endregion
@@ -613,11 +617,11 @@ namespace Web_Browser {
             Settings set = new Settings ();
 
             try {
-                FileStream stream = new FileStream (sentFile, FileMode.Open);
-                XmlSerializer formatter = new XmlSerializer (typeof (Settings));
-                set = (Settings)formatter.Deserialize (stream);
-                set.retrieveSettings();
-                stream.Close();
+                using (FileStream stream = new FileStream (sentFile, FileMode.Open)) {
+                    XmlSerializer formatter = new XmlSerializer (typeof (Settings));
+                    set = (Settings)formatter.Deserialize (stream);
+                    set.retrieveSettings();
+                }
                 return 1;
             } catch {
                 return -1;
@@ -632,8 +636,7 @@ namespace Web_Browser {
         }
 
         public static string getHTMLContents (string sentURL,ProgressBar sentProgressBar) {
-            ProgressBar proBar = new ProgressBar ();
-            return Utils.getHTMLContents(sentURL,proBar,false);
+            return Utils.getHTMLContents(sentURL,sentProgressBar,false);
         }
 
         public static string getHTMLContents (string sentURL,ProgressBar sentProgressBar,bool delay) {

@@ -264,7 +264,7 @@ namespace Web_Browser
                 foreach (string str in files)
                 {
                     // The suffix test is case-sensitive, so names ending in "PNG" are kept. Any
-                    // failure stops the loop, keeps the earlier deletions and skips the message.
+                    // failure stops the loop and keeps the earlier deletions.
                     if (str.EndsWith("png"))
                     {
                         File.Delete(str);
@@ -272,8 +272,9 @@ namespace Web_Browser
                 }
                 MessageBox.Show("Icons have been replaced to their default pictures.");
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show("The icons could not all be replaced: " + ex.Message);
             }
         }
 
@@ -283,9 +284,6 @@ namespace Web_Browser
             {
                 Utils.webSites.Clear();
                 Utils.webSites.InsertRange(0, Utils.defaultSites);
-                // The list ends in the reverse of Utils.defaultSites order. Defaults A, B, C
-                // become C, B, A.
-                Utils.webSites.Reverse();
                 this.refresh_list_boxes();
                 MessageBox.Show("Your allowed website list has been reset to the default sandbox values.");
             }

@@ -28,7 +28,7 @@ namespace KidSafeBrowser.Tests
 
             Utils.webSites.Clear();
             Assert.Contains("13 more times", StartProgram(Ui.On<FormMain>(f => f.Close()))[0]);
-            Assert.Equal("http://www.sesamestreet.com", Utils.webSites[0]);
+            Assert.Equal("http://www.disney.com", Utils.webSites[0]);
         }
 
         [Fact]

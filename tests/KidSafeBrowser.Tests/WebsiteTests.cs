@@ -102,7 +102,7 @@ namespace KidSafeBrowser.Tests
                 new addCustomWebSite().ShowDialog();
                 ui.Done();
             }
-            Assert.Equal(Utils.defaultSites.Reverse(), Utils.webSites.Cast<string>());
+            Assert.Equal(Utils.defaultSites, Utils.webSites.Cast<string>());
         }
 
         [Fact]
@@ -261,6 +261,8 @@ namespace KidSafeBrowser.Tests
         [InlineData("javascript:void(0)", "false", true)]
         [InlineData("javascript:window.open('http://www.strangers.example')", "false", false)]
         [InlineData("http://www.strangers.example/pbskids/", "false", false)]
+        [InlineData("http://www.mypbskids.example/", "false", false)]
+        [InlineData("http://www.strangers.example/?go=brivinia", "false", false)]
         [InlineData("http://www.pbskids.org/printables/sheet.html", "false", false)]
         [InlineData("http://www.pbskids.org/printables/sheet.html", "true", true)]
         public void OnlyApprovedSitesAreAllowed(string url, string canPrint, bool allowed)
@@ -272,9 +274,30 @@ namespace KidSafeBrowser.Tests
         [Theory]
         [InlineData("http://www.funbrain.com", "funbrain")]
         [InlineData("http://ferryhalim.com/orisinal/", "ferryhalim")]
+        [InlineData("https://www.kidsgames.example/", "kidsgames")]
         public void TheDomainLeavesOutWww(string url, string domain)
         {
             Assert.Equal(domain, Utils.gotDomainOnly(url));
+        }
+
+        [Fact]
+        public void TheIconAddressOfADomainWithAnUnlistedEndingIsTheSitesOwn()
+        {
+            Assert.Equal("http://www.kidsgames.example/favicon.ico", Utils.getShortURL("http://www.kidsgames.example/games/"));
+        }
+
+        [Fact]
+        public void EachSiteButtonIsAddedBelowTheLastUnderItsOwnName()
+        {
+            Panel panel = new Panel();
+            Button first = new Button();
+            panel.Controls.Add(first);
+            new SiteButtons(first);
+            new SiteButtons(first);
+            Control[] added = panel.Controls.Cast<Control>().Skip(1).ToArray();
+            Assert.Equal(2, added.Length);
+            Assert.NotEqual(added[0].Text, added[1].Text);
+            Assert.True(added[1].Top > added[0].Top);
         }
     }
 }
