@@ -99,11 +99,10 @@ namespace Web_Browser {
         #region addWebsite
         public static bool addWebsite (string sentURL) {
             string fixedURL;
-            HttpWebRequest HttpWReq;
             fixedURL = makeBetterURL (sentURL);
 
             try {
-                HttpWReq = (HttpWebRequest)System.Net.WebRequest.Create (fixedURL);
+                System.Net.WebRequest.Create (fixedURL);
                 addWebsiteNow (fixedURL);
                 return true;
             } catch (Exception e) {
@@ -220,11 +219,9 @@ namespace Web_Browser {
         #region sendError
         public static void sendError (string sentError) {
             string hostName;
-            string unameString;
             HttpWebRequest HttpWReq;
 
             hostName = System.Net.Dns.GetHostName ();
-            unameString = Utils.AssemblyVersion;
             Settings1.Default.version = Utils.AssemblyVersion;
 
             sentError = sentError + "--(reg: " + Settings1.Default.registration + " -- hostname: " + hostName + ")--" ;
@@ -328,11 +325,8 @@ namespace Web_Browser {
         #region getTimeOfSession
 
         public static string getTimeOfSession () {
-            DateTime dtNow = new DateTime();
-            DateTime dtBegan = new DateTime();
-
-            dtNow = System.DateTime.Now;
-            dtBegan = Settings1.Default.timeUserBegan;
+            DateTime dtNow = System.DateTime.Now;
+            DateTime dtBegan = Settings1.Default.timeUserBegan;
 
             TimeSpan tspanResults = dtNow.Subtract (dtBegan);
             string toReturn = tspanResults.TotalMinutes.ToString();
@@ -392,7 +386,7 @@ namespace Web_Browser {
         #region isSiteAllowed
         public static bool isSiteAllowed (string sentURLLarger) {
             string sentURLRev;
-            string[] parseURL = new string[5];
+            string[] parseURL;
             Uri vendorURL;
 
             if (Uri.TryCreate (sentURLLarger, UriKind.Absolute, out vendorURL) && vendorURL.Host.Contains ("brivinia")) {
@@ -433,28 +427,26 @@ namespace Web_Browser {
                 return true;
 
             foreach (string tmp in webSites) {
-                string sentGoodURL = "";
-                sentGoodURL = gotDomainOnly (tmp);
+                string sentGoodURL = gotDomainOnly (tmp);
                 if (Array.IndexOf (sentURLRev.Split ('.'), sentGoodURL) >= 0)
                     return true;
             }
 
             foreach (string tmp in bramevan_approved_webSites) {
-                string sentGoodURL = "";
-                sentGoodURL = gotDomainOnly (tmp);
+                string sentGoodURL = gotDomainOnly (tmp);
                 if (Array.IndexOf (sentURLRev.Split ('.'), sentGoodURL) >= 0)
                     return true;
             }
 
             return false;
-        }//analyzeURL
+        }//isSiteAllowed
 
         #endregion
         #region gotDomainOnly
         public static string gotDomainOnly(string value) {
             //	http://ferryhalim.com/orisinal/	go.asp?url=http://www.funschoolgames.com
 
-            string[] ret = new string[20];
+            string[] ret;
             value = value.Substring (value.IndexOf ("//") + 2);
 
             if (value.StartsWith ("www")) {//if you don't remove the www, then the site www.funbrain.com will mistake
@@ -519,7 +511,6 @@ namespace Web_Browser {
                     return null;
                 }
                 theContents = theContents.ToLower ();
-                int num = harmfulWords.Length;
                 int intUseBar = 25;
                 foreach (string tmp in harmfulWords) {
                     sentProgBar.Increment (intUseBar);
@@ -678,11 +669,8 @@ namespace Web_Browser {
                 response.Close();
 
             } catch (WebException e) {
-                string catcher = e.Message;
-
                 HttpWebResponse WResP = (HttpWebResponse)e.Response;
                 if (WResP != null) {
-                    string statusCode = WResP.StatusDescription;
                     WResP.Close();
                 }
 
@@ -731,7 +719,6 @@ namespace Web_Browser {
         #region readWebSitesFromFile
         public static ArrayList readWebSitesFromFile (string sentFile, bool wantWebSites) {
             ArrayList sites = new ArrayList();
-            string tmpS="";
 
             try {
                 StreamReader streamReader = new StreamReader (sentFile);
@@ -742,13 +729,11 @@ namespace Web_Browser {
 
                         if (tmpReadLine.Contains ("|")) {
                             if (!wantWebSites) {
-                                tmpS = tmpReadLine;
-                                sites.Add (tmpS);
+                                sites.Add (tmpReadLine);
                             }
                         } else {
                             if (wantWebSites) {
-                                tmpS = tmpReadLine;
-                                sites.Add (tmpS);
+                                sites.Add (tmpReadLine);
                             }
                         }
                     } while (streamReader.Peek() != -1);
