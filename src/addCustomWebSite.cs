@@ -8,7 +8,6 @@ namespace Web_Browser
 {
     public class addCustomWebSite : Form
     {
-        // Fields
         bool hasClickedOnAnalyze;
         private IContainer components;
         private ListBox customWebSitesListBox;
@@ -38,7 +37,6 @@ namespace Web_Browser
         private GroupBox groupBox3;
         private Label label2;
 
-        // Methods
         public addCustomWebSite()
         {
             this.InitializeComponent();
@@ -89,11 +87,11 @@ namespace Web_Browser
         {
             this.hasClickedOnAnalyze = true;
             string parsedURL = Utils.makeBetterURL(this.newWebSiteTextBox.Text);            
-            FormCheckOutURL from = new FormCheckOutURL(parsedURL);
-            from.Show();
+            FormCheckOutURL form = new FormCheckOutURL(parsedURL);
+            form.Show();
             // Refresh paints the new window before analyze runs.
-            from.Refresh();
-            from.analyze();
+            form.Refresh();
+            form.analyze();
         }
 
         private void addURL_Click(object sender, EventArgs e)
@@ -111,11 +109,11 @@ namespace Web_Browser
             {
                 // Reselects the item above. Removing the first item gives -1, SetSelected throws,
                 // and the empty catch leaves nothing selected.
-                int selectedIndex = this.customWebSitesListBox.SelectedIndex - 1;
+                int indexAbove = this.customWebSitesListBox.SelectedIndex - 1;
                 string item = this.customWebSitesListBox.SelectedItem.ToString();
                 this.customWebSitesListBox.Items.Remove(item);
                 this.removeCustSite(item);
-                this.customWebSitesListBox.SetSelected(selectedIndex, true);
+                this.customWebSitesListBox.SetSelected(indexAbove, true);
             }
             catch
             {
@@ -196,15 +194,15 @@ namespace Web_Browser
                 // The copy goes in one slot above, which pushes the original down by one, so the
                 // original is removed at index + 1. Example: an item at 3 is inserted at 2, the
                 // original moves to 4 and is removed there, and 2 is selected.
-                int selectedIndex = this.customWebSitesListBox.SelectedIndex + 1;
+                int originalIndex = this.customWebSitesListBox.SelectedIndex + 1;
                 int index = this.customWebSitesListBox.SelectedIndex - 1;
                 object item = this.customWebSitesListBox.SelectedItem;
                 this.customWebSitesListBox.Items.Insert(index, item);
                 // Utils.webSites is edited at the same indexes as the list box, so both must hold
                 // the same order.
                 Utils.webSites.Insert(index, item);
-                this.customWebSitesListBox.Items.RemoveAt(selectedIndex);
-                Utils.webSites.RemoveAt(selectedIndex);
+                this.customWebSitesListBox.Items.RemoveAt(originalIndex);
+                Utils.webSites.RemoveAt(originalIndex);
                 this.customWebSitesListBox.SetSelected(index, true);
             }
             catch
@@ -216,15 +214,15 @@ namespace Web_Browser
         {
             try
             {
-                int num = this.customWebSitesListBox.SelectedIndex;
+                int selectedIndex = this.customWebSitesListBox.SelectedIndex;
                 // The copy goes in after the next item, then removing the original shifts the copy
                 // back by one. Example: an item at 1 is inserted at 3, the original at 1 is
                 // removed, and the copy ends at 2.
                 int index = this.customWebSitesListBox.SelectedIndex + 2;
                 this.customWebSitesListBox.Items.Insert(index, this.customWebSitesListBox.SelectedItem);
                 Utils.webSites.Insert(index, this.customWebSitesListBox.SelectedItem);
-                this.customWebSitesListBox.Items.RemoveAt(num);
-                Utils.webSites.RemoveAt(num);
+                this.customWebSitesListBox.Items.RemoveAt(selectedIndex);
+                Utils.webSites.RemoveAt(selectedIndex);
                 this.customWebSitesListBox.SetSelected(index - 1, true);
             }
             catch
@@ -334,24 +332,24 @@ namespace Web_Browser
                 newWebSiteTextBox.Text != "")
             {
                 string parsedURL = Utils.makeBetterURL(this.newWebSiteTextBox.Text);
-                Token TF = new Token();
-                DialogWantToAddWebsite wantToAdd = new DialogWantToAddWebsite(parsedURL, TF);
+                Token theToken = new Token();
+                DialogWantToAddWebsite wantToAdd = new DialogWantToAddWebsite(parsedURL, theToken);
                 wantToAdd.ShowDialog();                
-                if (TF.trueFalse)
+                if (theToken.trueFalse)
                 {
-                    FormCheckOutURL from = new FormCheckOutURL(parsedURL);
-                    from.Show();
-                    from.Refresh();
-                    from.analyze();
+                    FormCheckOutURL form = new FormCheckOutURL(parsedURL);
+                    form.Show();
+                    form.Refresh();
+                    form.analyze();
                     // A form that is disposed after analyze is taken to mean the site could not be
                     // reached.
-                    if (!from.IsDisposed) 
+                    if (!form.IsDisposed) 
                     {                    
                         // ShowDialog throws on a form that is already visible, so the window is
                         // hidden first. The modal call then holds the close until that window is
                         // dismissed.
-                        from.Visible = false;
-                        from.ShowDialog();
+                        form.Visible = false;
+                        form.ShowDialog();
                     }
                     else
                         MessageBox.Show("The website doesn't appear to exist or is not responding. It will not be added to your list of accepted websites.");
