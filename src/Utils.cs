@@ -426,15 +426,16 @@ namespace Web_Browser {
                (!sentURLLarger.Contains ("http") && !sentURLLarger.Contains ("www")))
                 return true;
 
+            string[] hostLabels = sentURLRev.Split ('.');
             foreach (string tmp in webSites) {
                 string sentGoodURL = gotDomainOnly (tmp);
-                if (Array.IndexOf (sentURLRev.Split ('.'), sentGoodURL) >= 0)
+                if (Array.IndexOf (hostLabels, sentGoodURL) >= 0)
                     return true;
             }
 
             foreach (string tmp in bramevan_approved_webSites) {
                 string sentGoodURL = gotDomainOnly (tmp);
-                if (Array.IndexOf (sentURLRev.Split ('.'), sentGoodURL) >= 0)
+                if (Array.IndexOf (hostLabels, sentGoodURL) >= 0)
                     return true;
             }
 
